@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Objects;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Data.EntityClient;
+
+namespace EZMemoLib
+{
+    public class Context
+    {
+        public static string DefaultFlow = "QP=AS";
+        public static string FileFolderRoot = string.Format("{0}\\{1}", AppDomain.CurrentDomain.BaseDirectory, "Data");
+        private static MemoLogin _Login;
+        public static MemoLogin Login
+        {
+            get { return _Login; }
+            set { _Login = value; }
+        }
+
+        private static string _ForceFlow;
+        public static string ForceFlow
+        {
+            get { return _ForceFlow; }
+            set { _ForceFlow = value; }
+        }
+
+        public static string FileFolderBook(long bookID)
+        {
+            string folder = string.Format("{0}\\{1}", FileFolderRoot, bookID);
+            return folder;
+        }
+
+        public static string FilePathLesson(long bookID, string lessonNumber)
+        {
+            string file = string.Format("{0}\\{1}.mp3", FileFolderBook(bookID), lessonNumber);
+            return file;
+        }
+
+        public static List<MemoLogin> GetLoginList()
+        {
+            EZMemoEntities db = new EZMemoEntities(); 
+            List<MemoLogin> loginList = db.MemoLogin.Where(c => c.Status == 1).ToList();
+            return loginList;
+        }
+
+        public static string CreateLogin(string loginName, string password)
+        {
+            string hashPassword = BuildHash(password);
+
+            int cn = 0;
+            EZMemoEntities db = new EZMemoEntities();   
+            MemoLogin login = db.MemoLogin.Where(c => c.LoginName == loginName).FirstOrDefault();
+            if (login == null)
+            {
+                login = new MemoLogin
+                {
+                    LoginID = Guid.NewGuid().ToString(),
+                    LoginName = loginName.Trim(),
+                    LoginPassword = hashPassword,
+                    Number = 1,
+                    Status = 1,
+                    RegisterDate = DateTime.Now,
+                    RememberMe=0,
+                 };
+                db.AddToMemoLogin(login);
+                cn = db.SaveChanges();
+            }
+
+            if (cn > 0)
+                return login.LoginID;
+            else
+                return null;
+        }
+
+        public static string RemoveLogin(string loginID)
+        {
+            int cn = 0;
+            EZMemoEntities db = new EZMemoEntities();
+            MemoLogin login = db.MemoLogin.Where(c => c.LoginID == loginID).FirstOrDefault();
+            if (login != null)
+            {
+                db.MemoLogin.DeleteObject(login);
+                cn = db.SaveChanges();
+            }
+
+            if (cn > 0)
+                return login.LoginID;
+            else
+                return null;
+        }
+
+        public static string RememberMe(string loginName, int rememberValue)
+        {
+            int cn = 0;
+            EZMemoEntities db = new EZMemoEntities();
+            MemoLogin login = db.MemoLogin.Where(c => c.LoginName == loginName).FirstOrDefault();
+            if (login != null)
+            {
+                login.RememberMe = rememberValue;
+                cn = db.SaveChanges();
+            }
+
+            if (cn > 0)
+                return login.LoginID;
+            else
+                return null;
+        }
+
+        public static bool VerifyLogin(string loginName, string password)
+        {
+            bool result = false;
+
+            EZMemoEntities db = new EZMemoEntities();
+            MemoLogin login = db.MemoLogin.Where(c => c.LoginName == loginName).FirstOrDefault();
+            if (login != null)
+            {
+                string hashPassword = BuildHash(password);
+                if (hashPassword == login.LoginPassword)
+                    result = true;
+            }
+
+            return result;
+        }
+
+        private static string BuildHash(string source)
+        {
+            string result = "";
+            SHA1 shaObj = SHA1.Create();
+            byte[] bs = Encoding.UTF8.GetBytes(source);
+            byte[] data = shaObj.ComputeHash(bs);
+            for (int i = 0; i < data.Length; i++)
+            {
+                result += data[i].ToString("X");
+            }
+            return result;
+        }
+
+        public static bool IsDBConnected()
+        {
+            bool result = false;
+
+            EntityConnection entityConn = new EntityConnection("name=EZMemoEntities");
+            EntityConnection efConn = ConfigOp.GetEFConnection();
+            EZMemoEntities db = new EZMemoEntities(entityConn);
+            string ds = db.DefaultContainerName;
+            try
+            {
+                db.Connection.Open();
+                System.Data.Common.DbConnection conn = db.Connection;
+                var param1 = db.Connection.ConnectionString;
+                var param2 = db.Connection.ServerVersion;
+                var param3= db.Connection.Database;
+                var param4 = db.Connection.DataSource;
+                var param5 = db.Connection.State;
+
+                List<MemoConfig> testConfigList = db.MemoConfig.ToList();
+                db.Connection.Close();
+                result = true;
+            }
+            catch (Exception ex)
+            {
+            }
+
+            return result;
+        }
+
+        public static void DBDisconnect()
+        {
+            try
+            {
+                EZMemoEntities db = new EZMemoEntities();
+                if (db.Connection != null)
+                {
+                    db.Connection.Close();
+                }
+
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+    }
+}

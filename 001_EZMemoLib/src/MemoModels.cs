@@ -1,0 +1,22 @@
+using System.ComponentModel.DataAnnotations;
+using System.Data.Entity;
+using System.Data.Entity.Infrastructure;
+
+namespace EZMemoLib
+{
+    public class DBContext : DbContext
+    {
+        public DbSet<MCategory> MemoCategories { get; set; }
+        public DBContext() : base() { }
+        public DBContext(string nameOrCOnnectionString) : base(nameOrCOnnectionString) { }
+    }
+
+    [Table("MemoCategory")]
+    public class MCategory
+    {
+        [Key]
+        public int CategoryID { get; set; }
+        public string CategoryName { get; set; }
+    }
+
+}

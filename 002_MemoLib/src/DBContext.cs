@@ -1,0 +1,21 @@
+using System.ComponentModel.DataAnnotations;
+using System.Data.Entity;
+using System.Data.Entity.ModelConfiguration;
+
+
+namespace MemoLib
+{
+    public class DBContext : DbContext
+    {
+        public DBContext() { }
+
+        public DBContext(string nameOrCOnnectionString)
+            : base(nameOrCOnnectionString)
+        {
+        }
+
+        public DbSet<MemoCategory> MemoCategory { get; set; }
+        public DbSet<MemoConfig> MemoConfig { get; set; }
+        public DbSet<MemoItem> MemoItem { get; set; }
+    }
+}
