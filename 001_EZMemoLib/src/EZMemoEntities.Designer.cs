@@ -2,7 +2,7 @@ namespace EZMemoLib
 {
     #region Contexts
     
-    public class EZMemoEntities : global::System.Data.Objects.ObjectContext
+    public class EZMemoEntities : global::System.Data.Entity.Core.Objects.ObjectContext
     {
         #region 构造函数
         /// <summary>
@@ -24,7 +24,7 @@ namespace EZMemoLib
         /// <summary>
         /// 初始化 EZMemoEntities 类的新实例。
         /// </summary>
-        public EZMemoEntities(global::System.Data.EntityClient.EntityConnection connection) : 
+        public EZMemoEntities(global::System.Data.Entity.Core.EntityClient.EntityConnection connection) : 
                 base(connection, "EZMemoEntities")
         {
             this.ContextOptions.LazyLoadingEnabled = true;
@@ -32,7 +32,7 @@ namespace EZMemoLib
         #endregion
     
         #region ObjectSet 属性
-        public global::System.Data.Objects.ObjectSet<MemoCategory> MemoCategory
+        public global::System.Data.Entity.Core.Objects.ObjectSet<MemoCategory> MemoCategory
         {
             get
             {
@@ -43,9 +43,9 @@ namespace EZMemoLib
                 return this._MemoCategory;
             }
         }
-        private global::System.Data.Objects.ObjectSet<MemoCategory> _MemoCategory;
+        private global::System.Data.Entity.Core.Objects.ObjectSet<MemoCategory> _MemoCategory;
     
-        public global::System.Data.Objects.ObjectSet<MemoConfig> MemoConfig
+        public global::System.Data.Entity.Core.Objects.ObjectSet<MemoConfig> MemoConfig
         {
             get
             {
@@ -56,9 +56,9 @@ namespace EZMemoLib
                 return this._MemoConfig;
             }
         }
-        private global::System.Data.Objects.ObjectSet<MemoConfig> _MemoConfig;
+        private global::System.Data.Entity.Core.Objects.ObjectSet<MemoConfig> _MemoConfig;
     
-        public global::System.Data.Objects.ObjectSet<MemoHistory> MemoHistory
+        public global::System.Data.Entity.Core.Objects.ObjectSet<MemoHistory> MemoHistory
         {
             get
             {
@@ -69,9 +69,9 @@ namespace EZMemoLib
                 return this._MemoHistory;
             }
         }
-        private global::System.Data.Objects.ObjectSet<MemoHistory> _MemoHistory;
+        private global::System.Data.Entity.Core.Objects.ObjectSet<MemoHistory> _MemoHistory;
     
-        public global::System.Data.Objects.ObjectSet<MemoItem> MemoItem
+        public global::System.Data.Entity.Core.Objects.ObjectSet<MemoItem> MemoItem
         {
             get
             {
@@ -82,9 +82,9 @@ namespace EZMemoLib
                 return this._MemoItem;
             }
         }
-        private global::System.Data.Objects.ObjectSet<MemoItem> _MemoItem;
+        private global::System.Data.Entity.Core.Objects.ObjectSet<MemoItem> _MemoItem;
     
-        public global::System.Data.Objects.ObjectSet<MyBook> MyBook
+        public global::System.Data.Entity.Core.Objects.ObjectSet<MyBook> MyBook
         {
             get
             {
@@ -95,9 +95,9 @@ namespace EZMemoLib
                 return this._MyBook;
             }
         }
-        private global::System.Data.Objects.ObjectSet<MyBook> _MyBook;
+        private global::System.Data.Entity.Core.Objects.ObjectSet<MyBook> _MyBook;
     
-        public global::System.Data.Objects.ObjectSet<XItemCategory> XItemCategory
+        public global::System.Data.Entity.Core.Objects.ObjectSet<XItemCategory> XItemCategory
         {
             get
             {
@@ -108,9 +108,9 @@ namespace EZMemoLib
                 return this._XItemCategory;
             }
         }
-        private global::System.Data.Objects.ObjectSet<XItemCategory> _XItemCategory;
+        private global::System.Data.Entity.Core.Objects.ObjectSet<XItemCategory> _XItemCategory;
     
-        public global::System.Data.Objects.ObjectSet<MemoLogin> MemoLogin
+        public global::System.Data.Entity.Core.Objects.ObjectSet<MemoLogin> MemoLogin
         {
             get
             {
@@ -121,9 +121,9 @@ namespace EZMemoLib
                 return this._MemoLogin;
             }
         }
-        private global::System.Data.Objects.ObjectSet<MemoLogin> _MemoLogin;
+        private global::System.Data.Entity.Core.Objects.ObjectSet<MemoLogin> _MemoLogin;
     
-        public global::System.Data.Objects.ObjectSet<MemoToday> MemoToday
+        public global::System.Data.Entity.Core.Objects.ObjectSet<MemoToday> MemoToday
         {
             get
             {
@@ -134,7 +134,7 @@ namespace EZMemoLib
                 return this._MemoToday;
             }
         }
-        private global::System.Data.Objects.ObjectSet<MemoToday> _MemoToday;
+        private global::System.Data.Entity.Core.Objects.ObjectSet<MemoToday> _MemoToday;
         #endregion
         #region AddTo 方法
         /// <summary>

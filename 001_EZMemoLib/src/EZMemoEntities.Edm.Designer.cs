@@ -2,10 +2,10 @@ namespace EZMemoLib
 {
     #region Entities
     
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="EZMemoModel", Name="MemoCategory")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="EZMemoModel", Name="MemoCategory")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class MemoCategory : global::System.Data.Objects.DataClasses.EntityObject
+    public class MemoCategory : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region 工厂方法
         /// <summary>
@@ -26,7 +26,7 @@ namespace EZMemoLib
         }
         #endregion
         #region 基元属性
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 CategoryID
         {
@@ -39,14 +39,14 @@ namespace EZMemoLib
                 if (_CategoryID != value)
                 {
                     ReportPropertyChanging("CategoryID");
-                    _CategoryID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _CategoryID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("CategoryID");
                 }
             }
         }
         private global::System.Int64 _CategoryID;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 CategoryStatus
         {
@@ -57,13 +57,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("CategoryStatus");
-                _CategoryStatus = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CategoryStatus = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CategoryStatus");
             }
         }
         private global::System.Int64 _CategoryStatus;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CategoryNumber
         {
@@ -74,13 +74,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("CategoryNumber");
-                _CategoryNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CategoryNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CategoryNumber");
             }
         }
         private global::System.String _CategoryNumber;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CategoryName
         {
@@ -91,13 +91,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("CategoryName");
-                _CategoryName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CategoryName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CategoryName");
             }
         }
         private global::System.String _CategoryName;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CategoryDesc
         {
@@ -108,13 +108,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("CategoryDesc");
-                _CategoryDesc = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _CategoryDesc = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("CategoryDesc");
             }
         }
         private global::System.String _CategoryDesc;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CategoryText
         {
@@ -125,13 +125,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("CategoryText");
-                _CategoryText = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _CategoryText = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("CategoryText");
             }
         }
         private global::System.String _CategoryText;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CategorySound
         {
@@ -142,13 +142,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("CategorySound");
-                _CategorySound = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _CategorySound = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("CategorySound");
             }
         }
         private global::System.String _CategorySound;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int64> ParentID
         {
@@ -159,13 +159,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ParentID");
-                _ParentID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ParentID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ParentID");
             }
         }
         private global::System.Nullable<global::System.Int64> _ParentID;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int64> CategoryLevel
         {
@@ -176,13 +176,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("CategoryLevel");
-                _CategoryLevel = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CategoryLevel = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CategoryLevel");
             }
         }
         private global::System.Nullable<global::System.Int64> _CategoryLevel;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int64> CategoryIndex
         {
@@ -193,13 +193,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("CategoryIndex");
-                _CategoryIndex = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CategoryIndex = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CategoryIndex");
             }
         }
         private global::System.Nullable<global::System.Int64> _CategoryIndex;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int64> ItemTotal
         {
@@ -210,13 +210,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ItemTotal");
-                _ItemTotal = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ItemTotal = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ItemTotal");
             }
         }
         private global::System.Nullable<global::System.Int64> _ItemTotal;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int64> ItemDone
         {
@@ -227,13 +227,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ItemDone");
-                _ItemDone = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ItemDone = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ItemDone");
             }
         }
         private global::System.Nullable<global::System.Int64> _ItemDone;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int64> ItemPlan
         {
@@ -244,13 +244,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ItemPlan");
-                _ItemPlan = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ItemPlan = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ItemPlan");
             }
         }
         private global::System.Nullable<global::System.Int64> _ItemPlan;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int64> ItemDrill
         {
@@ -261,13 +261,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ItemDrill");
-                _ItemDrill = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ItemDrill = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ItemDrill");
             }
         }
         private global::System.Nullable<global::System.Int64> _ItemDrill;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int64> FrequentlyIndex
         {
@@ -278,7 +278,7 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("FrequentlyIndex");
-                _FrequentlyIndex = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _FrequentlyIndex = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("FrequentlyIndex");
             }
         }
@@ -286,10 +286,10 @@ namespace EZMemoLib
         #endregion
     }
     
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="EZMemoModel", Name="MemoConfig")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="EZMemoModel", Name="MemoConfig")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class MemoConfig : global::System.Data.Objects.DataClasses.EntityObject
+    public class MemoConfig : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region 工厂方法
         /// <summary>
@@ -310,7 +310,7 @@ namespace EZMemoLib
         }
         #endregion
         #region 基元属性
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 ConfigID
         {
@@ -323,14 +323,14 @@ namespace EZMemoLib
                 if (_ConfigID != value)
                 {
                     ReportPropertyChanging("ConfigID");
-                    _ConfigID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ConfigID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ConfigID");
                 }
             }
         }
         private global::System.Int64 _ConfigID;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ConfigName
         {
@@ -341,13 +341,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ConfigName");
-                _ConfigName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ConfigName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ConfigName");
             }
         }
         private global::System.String _ConfigName;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ConfigValue
         {
@@ -358,13 +358,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ConfigValue");
-                _ConfigValue = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ConfigValue = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ConfigValue");
             }
         }
         private global::System.String _ConfigValue;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ConfigValueType
         {
@@ -375,7 +375,7 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ConfigValueType");
-                _ConfigValueType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ConfigValueType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ConfigValueType");
             }
         }
@@ -383,10 +383,10 @@ namespace EZMemoLib
         #endregion
     }
     
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="EZMemoModel", Name="MemoHistory")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="EZMemoModel", Name="MemoHistory")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class MemoHistory : global::System.Data.Objects.DataClasses.EntityObject
+    public class MemoHistory : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region 工厂方法
         /// <summary>
@@ -427,7 +427,7 @@ namespace EZMemoLib
         }
         #endregion
         #region 基元属性
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 HistoryID
         {
@@ -440,14 +440,14 @@ namespace EZMemoLib
                 if (_HistoryID != value)
                 {
                     ReportPropertyChanging("HistoryID");
-                    _HistoryID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _HistoryID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("HistoryID");
                 }
             }
         }
         private global::System.Int64 _HistoryID;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 ItemID
         {
@@ -458,13 +458,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ItemID");
-                _ItemID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ItemID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ItemID");
             }
         }
         private global::System.Int64 _ItemID;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int64> Book
         {
@@ -475,13 +475,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("Book");
-                _Book = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Book = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Book");
             }
         }
         private global::System.Nullable<global::System.Int64> _Book;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 ItemOrder
         {
@@ -492,13 +492,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ItemOrder");
-                _ItemOrder = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ItemOrder = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ItemOrder");
             }
         }
         private global::System.Int64 _ItemOrder;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 Difficulty
         {
@@ -509,13 +509,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("Difficulty");
-                _Difficulty = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Difficulty = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Difficulty");
             }
         }
         private global::System.Int64 _Difficulty;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 Importance
         {
@@ -526,13 +526,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("Importance");
-                _Importance = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Importance = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Importance");
             }
         }
         private global::System.Int64 _Importance;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ShowFlow
         {
@@ -543,13 +543,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ShowFlow");
-                _ShowFlow = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ShowFlow = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ShowFlow");
             }
         }
         private global::System.String _ShowFlow;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String LoginID
         {
@@ -560,13 +560,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("LoginID");
-                _LoginID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _LoginID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("LoginID");
             }
         }
         private global::System.String _LoginID;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.DateTime> StartDate
         {
@@ -577,13 +577,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("StartDate");
-                _StartDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _StartDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("StartDate");
             }
         }
         private global::System.Nullable<global::System.DateTime> _StartDate;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 StartResult
         {
@@ -594,13 +594,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("StartResult");
-                _StartResult = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _StartResult = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("StartResult");
             }
         }
         private global::System.Int64 _StartResult;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.DateTime> LastDate
         {
@@ -611,13 +611,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("LastDate");
-                _LastDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _LastDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("LastDate");
             }
         }
         private global::System.Nullable<global::System.DateTime> _LastDate;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 LastResult
         {
@@ -628,13 +628,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("LastResult");
-                _LastResult = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _LastResult = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("LastResult");
             }
         }
         private global::System.Int64 _LastResult;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.DateTime> NextDate
         {
@@ -645,13 +645,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("NextDate");
-                _NextDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _NextDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("NextDate");
             }
         }
         private global::System.Nullable<global::System.DateTime> _NextDate;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.DateTime> StopDate
         {
@@ -662,13 +662,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("StopDate");
-                _StopDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _StopDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("StopDate");
             }
         }
         private global::System.Nullable<global::System.DateTime> _StopDate;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Boolean IsActivted
         {
@@ -679,13 +679,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("IsActivted");
-                _IsActivted = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _IsActivted = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IsActivted");
             }
         }
         private global::System.Boolean _IsActivted;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 CurveIndex
         {
@@ -696,13 +696,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("CurveIndex");
-                _CurveIndex = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CurveIndex = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CurveIndex");
             }
         }
         private global::System.Int64 _CurveIndex;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 RepeatCount
         {
@@ -713,13 +713,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("RepeatCount");
-                _RepeatCount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _RepeatCount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("RepeatCount");
             }
         }
         private global::System.Int64 _RepeatCount;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 ResultA
         {
@@ -730,13 +730,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ResultA");
-                _ResultA = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ResultA = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ResultA");
             }
         }
         private global::System.Int64 _ResultA;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 ResultB
         {
@@ -747,13 +747,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ResultB");
-                _ResultB = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ResultB = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ResultB");
             }
         }
         private global::System.Int64 _ResultB;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 ResultC
         {
@@ -764,13 +764,13 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ResultC");
-                _ResultC = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ResultC = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ResultC");
             }
         }
         private global::System.Int64 _ResultC;
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int64 ResultD
         {
@@ -781,7 +781,7 @@ namespace EZMemoLib
             set
             {
                 ReportPropertyChanging("ResultD");
-                _ResultD = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ResultD = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ResultD");
             }
         }

@@ -187,7 +187,7 @@ namespace EZMemoLib
             return partString;
         }
 
-        public MemoLib.VoicePart GetVoicePartFromItem(MemoItem item)
+        public VoicePart GetVoicePartFromItem(MemoItem item)
         {
             VoicePart voicePart = null;
             if (string.IsNullOrEmpty(item.ItemSound))
@@ -212,10 +212,10 @@ namespace EZMemoLib
                     default:
                         if (item.Category.HasValue)
                         {
-                            MemoCategory category = MemoLib.BookBusiness.Instance().GetCategory(item.Category.Value);
+                            MemoCategory category = BookBusiness.Instance().GetCategory(item.Category.Value);
                             if (category != null && item.Book.HasValue)
                             {
-                                voicePart.FilePath = MemoLib.Context.FilePathLesson(item.Book.Value, category.CategoryNumber);
+                                voicePart.FilePath = Context.FilePathLesson(item.Book.Value, category.CategoryNumber);
                             }
                         }
                         break;
@@ -224,9 +224,9 @@ namespace EZMemoLib
             return voicePart;
         }
 
-        public System.Data.Objects.ObjectSet<MemoToday> GetList()
+        public System.Data.Entity.Core.Objects.ObjectSet<MemoToday> GetList()
         {
-            System.Data.Objects.ObjectSet<MemoToday> source = this.database.MemoToday;
+            System.Data.Entity.Core.Objects.ObjectSet<MemoToday> source = this.database.MemoToday;
             foreach (MemoToday item in source)
             {
                 

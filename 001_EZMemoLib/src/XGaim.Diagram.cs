@@ -1,10 +1,10 @@
 using System;
 using System.CodeDom.Compiler;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.EntityClient;
 
 namespace EZMemoLib
 {

@@ -1,5 +1,4 @@
 using System.Security.Cryptography;
-using EZMemoLib.Sync;
 
 namespace Remember.WPF
 {

@@ -297,8 +297,8 @@ namespace Remember.WPF.Pages
         #endregion
 
         /// <summary>
-        /// Each grade handler saves one result type and moves on: Unknown saves Vague, Almost saves
-        /// Bingo, Knew saves Accurate. The null check stops a grade after the session has ended,
+        /// Each grade handler saves one result type and moves on: Unknown saves DidnotKnow, Almost saves
+        /// Almost, Knew saves Knew. The null check stops a grade after the session has ended,
         /// such as one from Space.
         /// </summary>
         private void btnUnknow_Click(object sender, RoutedEventArgs e)
@@ -306,7 +306,7 @@ namespace Remember.WPF.Pages
             if (_Item == null)
                 return;
 
-            player.SaveResult(_Item.ItemID, CheckResultType.Vague);
+            player.SaveResult(_Item.ItemID, CheckResultType.DidnotKnow);
             _Item = player.GetNextItem();
             ShowItemFlow();
         }
@@ -316,7 +316,7 @@ namespace Remember.WPF.Pages
             if (_Item == null)
                 return;
 
-            player.SaveResult(_Item.ItemID, CheckResultType.Bingo);
+            player.SaveResult(_Item.ItemID, CheckResultType.Almost);
             _Item = player.GetNextItem();
             ShowItemFlow();
         }
@@ -326,7 +326,7 @@ namespace Remember.WPF.Pages
             if (_Item == null)
                 return;
 
-            player.SaveResult(_Item.ItemID, CheckResultType.Accurate);
+            player.SaveResult(_Item.ItemID, CheckResultType.Knew);
             _Item = player.GetNextItem();
             ShowItemFlow();
         }
