@@ -290,6 +290,7 @@ namespace EZMemoLib
                         CheckResult = -1
                     });
                     history.ResultB += 1;
+                    history.LastDate = DateTime.Now;
                     break;
             }
             if (!isUpdate) {
