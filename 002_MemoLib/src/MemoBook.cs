@@ -234,9 +234,7 @@ namespace MemoLib
         /// <returns></returns>
         public List<MemoItem> GetItemList(int start, int end)
         {
-          List<MemoItem> result = new List<MemoItem>();
-          MemoItem item = new MemoItem();
-          result.Add(item);
+          List<MemoItem> result = (from c in database.MemoItem orderby c.ItemID select c).Skip(start).Take(end).ToList();
           return result;
         }
 

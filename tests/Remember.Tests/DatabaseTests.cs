@@ -4,7 +4,10 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using EZMemoLib;
+using MemoLib;
 using Xunit;
+using MemoCategory = EZMemoLib.MemoCategory;
+using MemoItem = EZMemoLib.MemoItem;
 
 namespace Remember.Tests
 {
@@ -257,6 +260,50 @@ namespace Remember.Tests
             Assert.Equal(Context.FilePathLesson(book.CategoryID, number), part.FilePath);
             Assert.Equal(TimeSpan.FromSeconds(1), part.PartStart);
             Assert.Equal(TimeSpan.FromSeconds(2.5), part.PartEnd);
+        }
+        [Fact]
+        public void BookFile_ReadThroughMemoBookAndImportedByItemID()
+        {
+            Login();
+            MemoCategory book = Book();
+            int bookID = (int)book.CategoryID;
+            string data = Path.Combine(Path.GetDirectoryName(typeof(MemoBook).Assembly.Location), "Data");
+            File.Copy(Path.Combine(data, "MemoBook.db3"), Path.Combine(data, bookID + ".db3"), true);
+            MemoItem kept = Card(book.CategoryID, 1);
+            // The book file numbers its cards from the library card's ID on, so its first card overwrites that card.
+            MemoLib.DBContext file = MemoBookConfig.GetDBContext(bookID);
+            file.Database.ExecuteSqlCommand("INSERT INTO sqlite_sequence (name, seq) VALUES ('MemoItem', {0})", kept.ItemID - 1);
+            MemoBook memoBook = MemoBook.Instance(bookID);
+            foreach (var card in new[] { new { Q = "one", Lesson = 1 }, new { Q = "two", Lesson = 1 }, new { Q = "three", Lesson = 2 } })
+            {
+                memoBook.SaveItem(new MemoLib.MemoItem { Book = bookID, Category = card.Lesson, ItemStatus = 1, ItemQuestion = card.Q, ItemAnswer = card.Q });
+            }
+            MemoLib.MemoItem third = memoBook.GetItemByID((int)kept.ItemID + 2);
+            third.ItemQuestion = "three, again";
+            memoBook.SaveItem(third);
+
+            Assert.Equal("one", memoBook.GetItemByID((int)kept.ItemID).ItemQuestion);
+            Assert.Equal(new[] { "one", "two" }, MemoBook.GetItemListByLesson(bookID, 1).Select(c => c.ItemQuestion).ToArray());
+            Assert.Equal("three, again", memoBook.GetItemListByLesson(2).Single().ItemQuestion);
+            Assert.Equal(3, MemoBook.GetItemListAll(bookID).Count);
+            Assert.Equal(new[] { "two", "three, again" }, memoBook.GetItemList(1, 2).Select(c => c.ItemQuestion).ToArray());
+
+            BookBusiness.Instance().ImportFromBook(bookID);
+            var cards = new EZMemoEntities().MemoItem.Where(c => c.Book == bookID).OrderBy(c => c.ItemID).ToList();
+            Assert.Equal(new[] { "one", "two", "three, again" }, cards.Select(c => c.ItemQuestion).ToArray());
+            Assert.Equal(kept.ItemID, cards[0].ItemID);
+        }
+
+        [Fact]
+        public void BookConfig_InsertsThenUpdates()
+        {
+            string name = Unique();
+
+            Assert.Equal(1, MemoBookConfig.SaveConfig(name, "S=QADP"));
+            Assert.Equal(1, MemoBookConfig.SaveConfig(name, "QS=AS"));
+
+            Assert.Equal("QS=AS", MemoBookConfig.LoadConfig(name));
+            Assert.Null(MemoBookConfig.LoadConfig(Unique()));
         }
     }
 }
