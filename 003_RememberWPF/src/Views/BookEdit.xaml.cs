@@ -53,12 +53,8 @@ namespace Remember.WPF.Views
         }
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
-            if (_Category != null)
-            {
-                Pickup();
-                bookBus.SaveCategory(_Category);
-
-            }
+            Pickup();
+            bookBus.SaveCategory(_Category);
         }
         private void Pickup()
         {
@@ -73,6 +69,7 @@ namespace Remember.WPF.Views
         }
         private void btnCreate_Click(object sender, RoutedEventArgs e)
         {
+            _Category = null;
             uiName.Text = "";
             uiSound.Text = "";
             uiDesc.Text = "";
@@ -154,12 +151,25 @@ namespace Remember.WPF.Views
 
         private void btnImportFromBookFiles_Click(object sender, RoutedEventArgs e)
         {
-
+            long curBookID = _Category.CategoryID;
+            string folder = textBox1.Text;
+            if (!string.IsNullOrEmpty(folder))
+            {
+                string bookFile = string.Format("{0}\\{1}.db3", folder, curBookID);
+                FileOp.CopyFile(bookFile, string.Format("{0}\\{1}.db3", Context.FileFolderRoot, curBookID), true);
+                bookBus.ImportFromBook(curBookID);
+            }
+            else
+            {
+                MessageBox.Show("Please select a folder include the book file");
+            }
         }
 
         private void btnImportFromBookFilesBrowser_Click(object sender, RoutedEventArgs e)
         {
-
+            System.Windows.Forms.FolderBrowserDialog dlg = new System.Windows.Forms.FolderBrowserDialog();
+            dlg.ShowDialog();
+            textBox1.Text = dlg.SelectedPath;
         }
 
     }

@@ -333,7 +333,7 @@ namespace Remember.WPF.Views
                 imgSpeaking.Visibility = System.Windows.Visibility.Visible;
                 imgSpeaking.BeginAnimation(OpacityProperty, animFlash);
 
-                mediaElement1.Source = new Uri(voiceFile, UriKind.Relative);
+                mediaElement1.Source = new Uri(voiceFile, UriKind.RelativeOrAbsolute);
 
                 mediaElement1.Play();
 

@@ -119,8 +119,8 @@ namespace Remember.WPF.Views {
                     this._Item.ItemFlow = string.Format("{0}", this.listFlow.SelectedValue);
                 }
                 if (this.listBooks.SelectedIndex >= 0) {
-                    if ((int)this.listBooks.SelectedValue > 0) {
-                        this._Item.Category = (int)this.listBooks.SelectedValue;
+                    if ((long)this.listBooks.SelectedValue > 0) {
+                        this._Item.Category = (long)this.listBooks.SelectedValue;
                     }
                 }
                 string soundStart = this.uiSoundStart.Text;
@@ -185,7 +185,7 @@ namespace Remember.WPF.Views {
                 re = true;
             }
             if (re) {
-                this._Item = new MemoItem();
+                this._Item = new MemoItem() { Book = this._Item != null ? this._Item.Book : null };
                 this.Clean();
             }
         }
@@ -238,7 +238,7 @@ namespace Remember.WPF.Views {
             if (!string.IsNullOrEmpty(this.VoiceFilePath)) {
                  this.mediaElement1.Source = new Uri(this.VoiceFilePath, UriKind.Absolute);
             } else {
-                this.mediaElement1.Source = new Uri(this.VoiceUrl, UriKind.Relative);
+                this.mediaElement1.Source = new Uri(this.VoiceUrl, UriKind.RelativeOrAbsolute);
             }
             if (state == "") {
                 this.mediaElement1.Play();
@@ -292,7 +292,7 @@ namespace Remember.WPF.Views {
             if (!string.IsNullOrEmpty(this.VoiceFilePath)) {
                 this.mediaElement1.Source = new Uri(this.VoiceFilePath, UriKind.Absolute);
             } else {
-                this.mediaElement1.Source = new Uri(this.VoiceUrl, UriKind.Relative);
+                this.mediaElement1.Source = new Uri(this.VoiceUrl, UriKind.RelativeOrAbsolute);
             }
             this.mediaElement1.Play();
             this.posTimer.Start();

@@ -35,9 +35,9 @@ namespace Remember.WPF.Views
             List<MemoLogin>
                 logins = Context.GetLoginList();
 
+            pnlLoginList.Children.Clear();
             if (logins != null && logins.Count > 0)
             {
-                pnlLoginList.Children.Clear();
 
                 LoginItem loginItem;
                 foreach (MemoLogin login in logins)
