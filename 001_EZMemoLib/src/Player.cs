@@ -649,19 +649,18 @@ namespace EZMemoLib
                 }
             }
             this._RepetitionToday = cRepe;
-            if (this.NewItemMax < 1)
-                this.NewItemMax = NewWordLoopDefault;
+            int newItemMax = this.NewItemMax < 1 ? NewWordLoopDefault : this.NewItemMax;
             int oldcount = 0;
             var ie3 = this.database.MemoHistory.Where(mh => mh.StartDate > dt && mh.LoginID == this.LoginID).Select(mh => mh.ItemID);
             if (ie3 != null)
             {
                 oldcount = ie3.Count();
-                this.NewItemMax -= oldcount;
+                newItemMax -= oldcount;
             }
-            if (NewItemMax > 0)
+            if (newItemMax > 0)
             {
                 var ie2 = this.database.MemoItem.Where(ri => ri.Book == this.BookID && !(from rh in this.database.MemoHistory where rh.LoginID == this.LoginID select rh.ItemID).Contains(ri.ItemID))
-                    .OrderBy(x => x.Category).ThenBy(x => x.ItemOrder).Take(NewItemMax);
+                    .OrderBy(x => x.Category).ThenBy(x => x.ItemOrder).Take(newItemMax);
                 foreach (MemoItem newitem in ie2)
                 {
                     this._NewList.Add(new MemoToday()
@@ -672,8 +671,8 @@ namespace EZMemoLib
                     });
                     cNew++;
                 }
-                this._NewToday = cNew;
             }
+            this._NewToday = cNew;
             int cDrillTemp = 0;
             List<MemoToday> id = this.GetDrillListFromDB();
             if (id != null)

@@ -242,6 +242,35 @@ namespace Remember.Tests
         }
 
         [Fact]
+        public void StudySession_OpeningTheBookAgainKeepsTheDaysNewCardQuota()
+        {
+            MemoLogin login = Login();
+            MemoCategory book = Book();
+            for (int order = 1; order <= 12; order++)
+                Card(book.CategoryID, order);
+            Player player = Player.Instance(login.LoginID, book.CategoryID);
+            player.EstimateTodayList();
+            Assert.Equal(10, player.NewToday);
+            MemoItem card = player.GetStartItem();
+            for (int graded = 0; graded < 3; graded++, card = player.GetNextItem())
+                player.SaveResult(card.ItemID, CheckResultType.Knew);
+
+            for (int opening = 0; opening < 2; opening++)
+            {
+                player = Player.Instance(login.LoginID, book.CategoryID);
+                player.EstimateTodayList();
+                Assert.Equal(7, player.NewToday);
+            }
+            for (card = player.GetStartItem(); card != null; card = player.GetNextItem())
+                player.SaveResult(card.ItemID, CheckResultType.Knew);
+
+            player = Player.Instance(login.LoginID, book.CategoryID);
+            player.EstimateTodayList();
+            Assert.Equal(0, player.NewToday);
+            Assert.Null(player.GetStartItem());
+        }
+
+        [Fact]
         public void CardEdit_SaveItemInsertsThenUpdatesAndFindsItsSound()
         {
             Login();
