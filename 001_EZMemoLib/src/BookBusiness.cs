@@ -209,7 +209,8 @@ namespace EZMemoLib
         }
 
         /// <summary>
-        /// Returns the number of .lrc files found, not the number imported.
+        /// Returns the number of .lrc files imported: a file whose import fails is not counted, though
+        /// the items saved before the failure stay.
         /// </summary>
         public int ImportFromLrc(long bookID, string sourceFolder)
         {
@@ -239,7 +240,7 @@ namespace EZMemoLib
                         catNumber = files[0];
                         catName = info.Name.Substring(0, info.Name.Length-info.Extension.Length);
 
-                        catText = info.OpenText().ReadToEnd();
+                        catText = File.ReadAllText(info.FullName);
 
                         // A file name not starting with a positive number creates no lesson, and
                         // its items are still imported with Category 0.
@@ -259,74 +260,74 @@ namespace EZMemoLib
                                 ItemDone = 0,
                                 ItemDrill = 0,
                                 ItemPlan = 10,
-                                CategoryIndex = result+1,
+                                CategoryIndex = Array.IndexOf(myFile, info) + 1,
                                 FrequentlyIndex = 0
                             };
 
                             SaveCategory(cat);
 
-                            // Takes the first lesson carrying this number in any book.
-                            var lesson = GetLessonByNumber(catNumber);
-                            if (lesson != null && lesson.Count>0)
-                            {
-                                lessonID = lesson[0].CategoryID;
-                            }
+                            // The lesson just saved, not one of the same number in another book.
+                            lessonID = cat.CategoryID;
                         }
                     }
 
                     #region Import file
                     Player player = Player.Instance("", bookID);
                     // Opens the file a second time to read it line by line.
-                    StreamReader reader = info.OpenText();
-                    int itemOrder = 1;
-                    string line = reader.ReadLine();
-                    List<MemoItem> questionList = new List<MemoItem>();
-                    // Each line is parsed together with the line after it, and that next line
-                    // becomes line1 on the following pass; lines A, B, C give the pairs (A, B),
-                    // (B, C) and (C, empty).
-                    while (line != null)
+                    using (StreamReader reader = info.OpenText())
                     {
-                        string line1 = line;
-                        string line2 = String.Empty;
-                        line = reader.ReadLine();
-                        if (!string.IsNullOrEmpty(line))
+                        int itemOrder = 1;
+                        string line = reader.ReadLine();
+                        List<MemoItem> questionList = new List<MemoItem>();
+                        // Each line is parsed together with the line after it, and that next line
+                        // becomes line1 on the following pass; lines A, B, C give the pairs (A, B),
+                        // (B, C) and (C, empty).
+                        while (line != null)
                         {
-                            line2 = line;
-                        }
-                        VoicePart voicePart = Player.ParseVoicePartLrc(line1, line2);
-                        if (voicePart != null)
-                        {
-                            // A part starting at zero milliseconds creates no item.
-                            if (voicePart.PartStart.TotalMilliseconds > 0)
+                            string line1 = line;
+                            string line2 = String.Empty;
+                            line = reader.ReadLine();
+                            if (!string.IsNullOrEmpty(line))
                             {
-                                // The parsed FileMark text becomes the question and answer, and
-                                // FileMark is then replaced before the sound reference is built
-                                // from the part.
-                                catText = voicePart.FileMark;
-                                voicePart.FileMark = "L";
-                                MemoItem item = new MemoItem()
+                                line2 = line;
+                            }
+                            VoicePart voicePart = Player.ParseVoicePartLrc(line1, line2);
+                            if (voicePart != null)
+                            {
+                                // A part starting at zero milliseconds creates no item.
+                                if (voicePart.PartStart.TotalMilliseconds > 0)
                                 {
-                                    Book = bookID,
-                                    Category = lessonID,
-                                    ItemQuestion = catText,
-                                    ItemAnswer = catText,
-                                    ItemSound = Player.BuildVoicePart(voicePart),
-                                    ItemOrder = itemOrder,
-                                    ItemName = "" + itemOrder,
-                                    ItemStatus = 1
-                                };
+                                    // The parsed FileMark text becomes the question and answer, and
+                                    // FileMark is then replaced before the sound reference is built
+                                    // from the part.
+                                    catText = voicePart.FileMark;
+                                    voicePart.FileMark = "L";
+                                    MemoItem item = new MemoItem()
+                                    {
+                                        Book = bookID,
+                                        Category = lessonID,
+                                        ItemQuestion = catText,
+                                        ItemAnswer = catText,
+                                        ItemSound = Player.BuildVoicePart(voicePart),
+                                        ItemOrder = itemOrder,
+                                        ItemName = "" + itemOrder,
+                                        ItemStatus = 1
+                                    };
 
-                                player.SaveItem(item);
-                                // Numbering counts only saved items, so ItemName runs "1", "2",
-                                // "3" with no gaps.
-                                itemOrder++;
+                                    player.SaveItem(item);
+                                    // Numbering counts only saved items, so ItemName runs "1", "2",
+                                    // "3" with no gaps.
+                                    itemOrder++;
+                                }
                             }
                         }
                     }
                     #endregion
                 }
                 catch (Exception err)
-                { }
+                {
+                    result--;
+                }
 
             }
 
@@ -346,7 +347,6 @@ namespace EZMemoLib
 
             var directory = new DirectoryInfo(srcFolder);
             var myFile = directory.GetFiles("*.mp3");
-            result = myFile.Length;
 
             foreach (FileInfo info in myFile)
             {

@@ -93,15 +93,14 @@ namespace EZMemoLib
             connectionString = GetEFConnectionString();
 
             EntityConnection conn1 = new EntityConnection(connectionString);
-            using (EntityConnection conn = conn1)
-            {
-                // Must explicity call GetMetadataWorkspace to load the metadata
-                // into the connection.
-                MetadataWorkspace workspace = conn.GetMetadataWorkspace();
-                conn.Open();
-                Console.WriteLine("Just testing the connection.");
-                conn.Close();
-            }
+            // Closed after the test but not disposed: it is returned to the caller.
+            EntityConnection conn = conn1;
+            // Must explicity call GetMetadataWorkspace to load the metadata
+            // into the connection.
+            MetadataWorkspace workspace = conn.GetMetadataWorkspace();
+            conn.Open();
+            Console.WriteLine("Just testing the connection.");
+            conn.Close();
 
             DBContext dbCtx = new DBContext(connectionString);
             System.Data.Common.DbConnection dbconn = (dbCtx.Database.Connection);

@@ -48,7 +48,8 @@ namespace EZMemoLib
 
         public static string CreateLogin(string loginName, string password)
         {
-            string hashPassword = BuildHash(password);
+            string hashPassword = BuildSaltedHash(password, null);
+            loginName = loginName.Trim();
 
             int cn = 0;
             EZMemoEntities db = new EZMemoEntities();   
@@ -117,7 +118,8 @@ namespace EZMemoLib
             MemoLogin login = db.MemoLogin.Where(c => c.LoginName == loginName).FirstOrDefault();
             if (login != null)
             {
-                string hashPassword = BuildHash(password);
+                string[] stored = login.LoginPassword.Split(':');
+                string hashPassword = stored.Length == 2 ? BuildSaltedHash(password, Convert.FromBase64String(stored[0])) : BuildHash(password);
                 if (hashPassword == login.LoginPassword)
                     result = true;
             }
@@ -125,6 +127,26 @@ namespace EZMemoLib
             return result;
         }
 
+        private const int HashIterations = 10000;
+
+        /// <summary>
+        /// Salted PBKDF2 hash, stored as "salt:hash" in Base64; a null salt makes a new random one.
+        /// </summary>
+        private static string BuildSaltedHash(string source, byte[] salt)
+        {
+            if (salt == null)
+            {
+                salt = new byte[16];
+                using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+                    rng.GetBytes(salt);
+            }
+            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(source, salt, HashIterations, HashAlgorithmName.SHA256))
+                return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(kdf.GetBytes(32));
+        }
+
+        /// <summary>
+        /// The unsalted SHA-1 form of logins saved before BuildSaltedHash; VerifyLogin still reads it.
+        /// </summary>
         private static string BuildHash(string source)
         {
             string result = "";
@@ -162,6 +184,12 @@ namespace EZMemoLib
             }
             catch (Exception ex)
             {
+            }
+            finally
+            {
+                db.Dispose();
+                entityConn.Dispose();
+                efConn.Dispose();
             }
 
             return result;

@@ -37,6 +37,7 @@ namespace EZMemoLib
                 }
                 catch
                 {
+                    artFileStream.Close();
                     return null;
                 }
             }

@@ -135,6 +135,7 @@ namespace EZMemoLib
             string strEnd = string.Empty;
             string strFileMark = string.Empty;
             string strFilePath = string.Empty;
+            int startTagEnd = 0;
 
             string lrcContentString = lrcLineString + lrcLineString2;
             for (Match m = r.Match(lrcContentString); m.Success; m = m.NextMatch())
@@ -142,6 +143,7 @@ namespace EZMemoLib
                 switch (start)
                 {
                     case 0:
+                        startTagEnd = m.Index + m.Length;
                         strStart = m.Groups[0].Value.Trim(new char[] { '[', ']' });
                         string[] ss = strStart.Split(new char[] { ':' });
                         if (ss != null && ss.Length == 2)
@@ -165,9 +167,15 @@ namespace EZMemoLib
                 }
                 start++;
             }
+            // The text follows the start tag; a start tag that is not in the first line belongs to
+            // the next line, so this line gets no part.
+            if (startTagEnd > lrcLineString.Length)
+            {
+                strStart = string.Empty;
+            }
             if (!string.IsNullOrEmpty(strStart))
             {
-                strFileMark = lrcLineString.Substring(strStart.Length);
+                strFileMark = lrcLineString.Substring(startTagEnd);
             }
             TimeSpan tsStart = Player.ParseTimeSpan(strStart);
             // 如果是零表则返回空表-解析出来的是为空
@@ -567,7 +575,7 @@ namespace EZMemoLib
         {
             var ie = this.database.MemoHistory.Where(c =>
                 c.LoginID == this.LoginID
-                     && c.Book == this.BookID);
+                     && c.Book == bookID);
             return ie.Count();
         }
         public MemoHistory GetHistoryInfo(long itemID)

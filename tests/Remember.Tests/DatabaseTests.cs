@@ -1,5 +1,7 @@
 using System;
 using System.Configuration;
+using System.Data;
+using System.Data.Entity.Core.EntityClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -70,6 +72,11 @@ namespace Remember.Tests
         public void IsDBConnected_WithTheShippedDatabase()
         {
             Assert.True(Context.IsDBConnected());
+            using (EntityConnection conn = ConfigOp.GetEFConnection())
+            {
+                conn.Open();
+                Assert.Equal(ConnectionState.Open, conn.State);
+            }
         }
 
         [Fact]
@@ -85,6 +92,15 @@ namespace Remember.Tests
             Assert.Contains(second, names);
             Assert.True(Context.VerifyLogin(first, "pw1"));
             Assert.False(Context.VerifyLogin(first, "pw2"));
+            // Salted: the same password is stored differently; a login saved in the old SHA-1 form still verifies.
+            EZMemoEntities db = new EZMemoEntities();
+            string oldForm = Context.CreateLogin(Unique(), "pw1");
+            Assert.NotEqual(db.MemoLogin.Single(c => c.LoginID == firstID).LoginPassword, db.MemoLogin.Single(c => c.LoginID == oldForm).LoginPassword);
+            MemoLogin old = db.MemoLogin.Single(c => c.LoginID == oldForm);
+            old.LoginPassword = "C0DBBC9DADFBE1E232E93A729DD4752FADEABF";
+            db.SaveChanges();
+            Assert.True(Context.VerifyLogin(old.LoginName, "old"));
+            Assert.False(Context.VerifyLogin(old.LoginName, "pw1"));
             Assert.Equal(secondID, Context.RememberMe(second, 1));
             Assert.Equal(1, new EZMemoEntities().MemoLogin.Single(c => c.LoginID == secondID).RememberMe);
 
@@ -147,13 +163,14 @@ namespace Remember.Tests
             FileOp.WriteTextFile(Path.Combine(folder, two + " Second.mp3"), "second");
             BookBusiness bus = BookBusiness.Instance();
 
-            bus.ImportMp3Files(book.CategoryID, folder);
+            Assert.Equal(2, bus.ImportMp3Files(book.CategoryID, folder));
             Assert.Equal(2, bus.ImportFromLrc(book.CategoryID, folder));
 
             Assert.Equal("first", FileOp.ReadTextFile(Context.FilePathLesson(book.CategoryID, one)));
             Assert.Equal("second", FileOp.ReadTextFile(Context.FilePathLesson(book.CategoryID, two)));
             var lessons = bus.GetLessonList(book.CategoryID).OrderBy(c => c.CategoryNumber).ToList();
             Assert.Equal(new[] { one + " First", two + " Second" }, lessons.Select(c => c.CategoryName).ToArray());
+            Assert.Equal(new long?[] { 1, 2 }, lessons.Select(c => c.CategoryIndex).OrderBy(c => c).ToArray());
             long lessonID = lessons[0].CategoryID;
             var cards = new EZMemoEntities().MemoItem.Where(c => c.Category == lessonID).OrderBy(c => c.ItemOrder).ToList();
             Assert.Equal(new[] { "1", "2", "3" }, cards.Select(c => c.ItemName).ToArray());
@@ -161,6 +178,13 @@ namespace Remember.Tests
             VoicePart part = Player.ParseVoicePart(cards[0].ItemSound);
             Assert.Equal(TimeSpan.FromSeconds(1), part.PartStart);
             Assert.Equal(TimeSpan.FromSeconds(2.5), part.PartEnd);
+
+            // A second book with lessons of the same numbers gets the cards in its own lessons.
+            MemoCategory other = Book();
+            bus.ImportFromLrc(other.CategoryID, folder);
+            long otherLessonID = bus.GetLessonList(other.CategoryID).Single(c => c.CategoryNumber == one).CategoryID;
+            Assert.Equal(3, new EZMemoEntities().MemoItem.Count(c => c.Category == otherLessonID));
+            Assert.Equal(3, new EZMemoEntities().MemoItem.Count(c => c.Category == lessonID));
             Directory.Delete(folder, true);
         }
 
