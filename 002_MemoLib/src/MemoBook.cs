@@ -87,22 +87,24 @@ namespace MemoLib
         /// <returns>affected records count</returns>
         public static int SaveConfig(string name, string value)
         {
-            DBContext db = new DBContext();
-            MemoConfig configEntity = db.MemoConfig.Where(c => c.ConfigName == name).FirstOrDefault();
-            if (configEntity == null) {
-                configEntity = new MemoConfig();
-                configEntity.ConfigName = name;
-                configEntity.ConfigValue = value;
-                configEntity.ConfigValueType = value.GetType().ToString();
-                db.MemoConfig.Add(configEntity);
-            }
-            else
+            using (DBContext db = new DBContext())
             {
-                configEntity.ConfigValue = value;
-            }
+                MemoConfig configEntity = db.MemoConfig.Where(c => c.ConfigName == name).FirstOrDefault();
+                if (configEntity == null) {
+                    configEntity = new MemoConfig();
+                    configEntity.ConfigName = name;
+                    configEntity.ConfigValue = value;
+                    configEntity.ConfigValueType = value.GetType().ToString();
+                    db.MemoConfig.Add(configEntity);
+                }
+                else
+                {
+                    configEntity.ConfigValue = value;
+                }
 
-            int result = db.SaveChanges();
-            return result;
+                int result = db.SaveChanges();
+                return result;
+            }
         }
 
         /// <summary>
@@ -112,12 +114,14 @@ namespace MemoLib
         /// <returns></returns>
         public static string LoadConfig(string name)
         {
-            DBContext db = new DBContext();
-            MemoConfig configEntity = db.MemoConfig.Where(c => c.ConfigName == name).FirstOrDefault();
-            string value = null;
-            if (configEntity != null)
-                value = configEntity.ConfigValue;
-            return value;
+            using (DBContext db = new DBContext())
+            {
+                MemoConfig configEntity = db.MemoConfig.Where(c => c.ConfigName == name).FirstOrDefault();
+                string value = null;
+                if (configEntity != null)
+                    value = configEntity.ConfigValue;
+                return value;
+            }
         }
 
 
@@ -177,13 +181,15 @@ namespace MemoLib
         public static List<MemoItem> GetItemListByLesson(int bookID,int lessonID)
         {
             List<MemoItem> result = new List<MemoItem>() ;
-            DBContext db = MemoBookConfig.GetDBContext(bookID);
-            IQueryable<MemoItem> itemList = (from c in db.MemoItem
-                                             where c.Book == bookID && c.Category == lessonID
-                                             select c);
-            foreach (MemoItem item in itemList)
+            using (DBContext db = MemoBookConfig.GetDBContext(bookID))
             {
-                result.Add(item);
+                IQueryable<MemoItem> itemList = (from c in db.MemoItem
+                                                 where c.Book == bookID && c.Category == lessonID
+                                                 select c);
+                foreach (MemoItem item in itemList)
+                {
+                    result.Add(item);
+                }
             }
             return result;
         }
@@ -196,13 +202,15 @@ namespace MemoLib
         public static List<MemoItem> GetItemListAll(int bookID )
         {
             List<MemoItem> result = new List<MemoItem>();
-            DBContext db = MemoBookConfig.GetDBContext(bookID);
-            IQueryable<MemoItem> itemList = (from c in db.MemoItem
-                                             where c.Book == bookID
-                                             select c);
-            foreach (MemoItem item in itemList)
+            using (DBContext db = MemoBookConfig.GetDBContext(bookID))
             {
-                result.Add(item);
+                IQueryable<MemoItem> itemList = (from c in db.MemoItem
+                                                 where c.Book == bookID
+                                                 select c);
+                foreach (MemoItem item in itemList)
+                {
+                    result.Add(item);
+                }
             }
             return result;
         }
