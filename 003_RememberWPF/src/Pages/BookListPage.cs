@@ -99,7 +99,7 @@ namespace Remember.WPF.Pages
             edit.OnClose += delegate(object a, EventArgs b)
             {
                 childWindow.Close();
-                Bind();
+                bookListControl1.Build();
             };
             if (bookID > 0)
             {

@@ -26,8 +26,8 @@ namespace Remember.WPF.Pages
         private DoubleAnimation animFadeIn = new DoubleAnimation();
         private DoubleAnimation animFadeOut = new DoubleAnimation();
         /// <summary>
-        /// Set by ShowBookInformation; ShowStat reads CategoryName from it, so it must be loaded
-        /// before the first ShowStat.
+        /// Set by ShowBookInformation; ShowStat reads CategoryName from it when a book was found, so
+        /// it must be loaded before the first ShowStat.
         /// </summary>
         private MemoCategory bookInfo = null;
         private bool IsCheckAnswer = false;
@@ -84,7 +84,7 @@ namespace Remember.WPF.Pages
 
             string login = EZMemoLib.Context.Login != null ? EZMemoLib.Context.Login.LoginID : string.Empty;
             player = Player.Instance(login, _BookID);
-            // Order matters: ShowBookInformation fills bookInfo, which ShowStat dereferences, and
+            // Order matters: ShowBookInformation fills bookInfo, which ShowStat reads, and
             // EstimateTodayList runs before ShowStat reads the player's counters.
             ShowBookInformation();
             player.EstimateTodayList();
@@ -134,7 +134,8 @@ namespace Remember.WPF.Pages
         /// </summary>
         private void ShowStat()
         {
-            this.statusBar1.uiBookName.Text = this.bookInfo.CategoryName;
+            if (this.bookInfo != null)
+                this.statusBar1.uiBookName.Text = this.bookInfo.CategoryName;
             this.statusBar1.uiTotal.Text = string.Format("{0} / {1}", player.TotalCursor, player.Total);
             this.statusBar1.uiRepetition.Text = string.Format("{0} / {1}", player.RepeCursor, player.RepetitionToday);
             this.statusBar1.uiNew.Text = string.Format("{0} / {1}", player.NewCursor, player.NewToday);
@@ -161,6 +162,10 @@ namespace Remember.WPF.Pages
                     {
                         this.statusBar1.uiLessonName.Text = "";
                     }
+                }
+                else
+                {
+                    this.statusBar1.uiLessonName.Text = "";
                 }
 
 
@@ -284,11 +289,13 @@ namespace Remember.WPF.Pages
 
 
         /// <summary>
-        /// Reached when cards run out or from the Escape confirmation; End is then shown and raises
-        /// OnFinished when clicked.
+        /// Reached when cards run out or from the Escape confirmation; the session has no card and no
+        /// grade buttons after it, and End is shown and raises OnFinished when clicked.
         /// </summary>
         private void ShowEndOfAll()
         {
+            _Item = null;
+            OptionStart(false);
             _ItemCard.End();
             WaittingAnswer(false);
             btnEnd.Visibility = Visibility.Visible;
@@ -357,16 +364,16 @@ namespace Remember.WPF.Pages
         }
 
         /// <summary>
-        /// Every key is marked handled and its name shown in lblKeyInfo. Keys act only while
-        /// RepeCursor is above zero: Escape asks for confirmation and, on Yes, ends without saving
-        /// a result for the current card.
+        /// Every key is marked handled and its name shown in lblKeyInfo. Keys act only after Start:
+        /// Escape asks for confirmation and, on Yes, ends without saving a result for the current
+        /// card.
         /// </summary>
         private void Window_KeyUp(object sender, KeyEventArgs e)
         {
             e.Handled = true;
             lblKeyInfo.Content = e.Key.ToString();
 
-            if (player != null && player.RepeCursor > 0)
+            if (player != null && btnStart.Visibility != Visibility.Visible)
             {
                 switch (e.Key)
                 {
@@ -389,9 +396,10 @@ namespace Remember.WPF.Pages
                     case Key.Up:
                         break;
 
-                    // Space grades as Almost whether or not the answer has been revealed.
+                    // Space grades as Almost once the answer has been revealed.
                     case Key.Space:
-                        btnAlmost_Click(sender, null);
+                        if (btnAlmost.Visibility == Visibility.Visible)
+                            btnAlmost_Click(sender, null);
                         break;
                     case Key.PageUp:
                         break;
@@ -404,8 +412,7 @@ namespace Remember.WPF.Pages
             }
             else
             {
-                // While RepeCursor is zero, any key takes the Start button path, including a fresh
-                // GetStartItem call.
+                // Before Start, any key takes the Start button path.
                 btnStart_Click(sender, null);
             }
         }

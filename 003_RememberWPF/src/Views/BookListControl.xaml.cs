@@ -196,6 +196,7 @@ namespace Remember.WPF.Views
                         if (item.Status > 0)
                         {
                             running = item.CategoryID;
+                            break;
                         }
                     }
                 }
@@ -219,7 +220,7 @@ namespace Remember.WPF.Views
 
             foreach (var item in TodayBookList)
             {
-                if (getCurrent)
+                if (getCurrent && item.Status > 0)
                 {
                     result = item;
                     break;

@@ -203,6 +203,8 @@ namespace Remember.WPF.Views
                 {
                     btnVoicePlay.Visibility = System.Windows.Visibility.Visible;
                     btnVoiceStop.Visibility = System.Windows.Visibility.Visible;
+                    btnVoicePlay.IsEnabled = true;
+                    btnVoiceStop.IsEnabled = true;
 
                     if (this.OnFoundVoice != null) this.OnFoundVoice(item, null);
                 }

@@ -80,9 +80,11 @@ namespace Remember.WPF.Views {
                 this.uiQuestion.Text = this._Item.ItemQuestion;
                 this.uiRelation.Text = this._Item.ItemRelation;
                 this.uiSound.ToolTip = "Sound: " + this._Item.ItemSound;
-                VoicePart part = this.player.GetVoicePartFromItem(this._Item);
+                VoicePart part = this.player != null ? this.player.GetVoicePartFromItem(this._Item) : null;
                 if(part != null) {
-                    this.VoiceUrl = part.FilePath;
+                    if (part.FilePath != null) {
+                        this.VoiceUrl = part.FilePath;
+                    }
                     this.uiSound.Text = part.FilePath;
                     this.uiSoundStart.Text = part.PartStart.ToString("g");
                     this.uiSoundEnd.Text = part.PartEnd.ToString("g");
@@ -233,8 +235,10 @@ namespace Remember.WPF.Views {
             }
             this.mediaElement1.LoadedBehavior = MediaState.Manual;
             TimeSpan length = EZMemoLib.Player.ParseTimeSpan(this.uiSoundEnd.Text) -EZMemoLib.Player.ParseTimeSpan(this.uiSoundStart.Text);
-            this.partTimer.Interval = length;
-            this.partTimer.Start();
+            if (length >= TimeSpan.Zero) {
+                this.partTimer.Interval = length;
+                this.partTimer.Start();
+            }
             if (!string.IsNullOrEmpty(this.VoiceFilePath)) {
                  this.mediaElement1.Source = new Uri(this.VoiceFilePath, UriKind.Absolute);
             } else {
@@ -254,8 +258,7 @@ namespace Remember.WPF.Views {
         }
 
         private void partTimer_Tick(object sender, EventArgs e) {
-            this.mediaElement1.Stop();
-            this.partTimer.Stop();
+            this.btnVoiceStop_Click(sender, null);
         }
 
         private void btnBack_Click(object sender, RoutedEventArgs e) {
@@ -320,8 +323,8 @@ namespace Remember.WPF.Views {
         private void mediaElement1_MediaEnded(object sender, RoutedEventArgs e) {
             this.btnVoicePlay.Content = this.VoicePlayContent;
             this.btnVoicePlay.Tag = "";
-            this.btnVoicePlay.Content = this.VoicePlayContent;
-            this.btnVoicePlay.Tag = "";
+            this.btnSoundFinderPlay.Content = this.SoundFinderPlayContent;
+            this.btnSoundFinderPlay.Tag = "";
         }
 
         private void mediaElement1_MediaOpened(object sender, RoutedEventArgs e) {
@@ -339,6 +342,7 @@ namespace Remember.WPF.Views {
         private void Slider_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e) {
             if (this.isDropped) {
                 this.isDropped = false;
+                if (!this.mediaElement1.NaturalDuration.HasTimeSpan) return;
                 double endPos = this.mediaElement1.NaturalDuration.TimeSpan.TotalSeconds;
                 double pos = (endPos/this.sliderSound.Maximum * this.sliderSound.Value);
                 if(e.NewValue != e.OldValue) {
@@ -370,13 +374,13 @@ namespace Remember.WPF.Views {
         private void btnSoundFoundStart_Click(object sender, RoutedEventArgs e) {
             TimeSpan ts = this.mediaElement1.Position;
             this.sliderSound.SelectionStart = ts.TotalSeconds;
-            this.uiSoundStart.Text = string.Format("{0}:{1}:{2}.{3}", ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds);
+            this.uiSoundStart.Text = string.Format("{0}:{1}:{2}.{3:000}", ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds);
         }
 
         private void btnSoundFoundEnd_Click(object sender, RoutedEventArgs e) {
             TimeSpan ts = this.mediaElement1.Position;
             this.sliderSound.SelectionEnd = ts.TotalSeconds;
-            this.uiSoundEnd.Text = string.Format("{0}:{1}:{2}.{3}", ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds);
+            this.uiSoundEnd.Text = string.Format("{0}:{1}:{2}.{3:000}", ts.Hours, ts.Minutes, ts.Seconds, ts.Milliseconds);
         }
 
         private void checkSelectPart_Click(object sender, RoutedEventArgs e) {
