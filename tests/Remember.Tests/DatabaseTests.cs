@@ -94,10 +94,10 @@ namespace Remember.Tests
             Assert.False(Context.VerifyLogin(first, "pw2"));
             // Salted: the same password is stored differently; a login saved in the old SHA-1 form still verifies.
             EZMemoEntities db = new EZMemoEntities();
-            string oldForm = Context.CreateLogin(Unique(), "pw1");
-            Assert.NotEqual(db.MemoLogin.Single(c => c.LoginID == firstID).LoginPassword, db.MemoLogin.Single(c => c.LoginID == oldForm).LoginPassword);
-            MemoLogin old = db.MemoLogin.Single(c => c.LoginID == oldForm);
-            old.LoginPassword = "C0DBBC9DADFBE1E232E93A729DD4752FADEABF";
+            string oldID = Context.CreateLogin(Unique(), "pw1");
+            MemoLogin old = db.MemoLogin.Single(c => c.LoginID == oldID);
+            Assert.NotEqual(db.MemoLogin.Single(c => c.LoginID == firstID).LoginPassword, old.LoginPassword);
+            old.LoginPassword = "C0DBBC9DADFBE1E232E93A729DD4752FADEABF"; // "old" in the SHA-1 form
             db.SaveChanges();
             Assert.True(Context.VerifyLogin(old.LoginName, "old"));
             Assert.False(Context.VerifyLogin(old.LoginName, "pw1"));

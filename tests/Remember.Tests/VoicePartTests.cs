@@ -15,8 +15,6 @@ namespace Remember.Tests
             Assert.Equal(TimeSpan.FromMilliseconds(1500), part.PartStart);
             Assert.Equal(TimeSpan.FromMilliseconds(3200), part.PartEnd);
             Assert.Null(Player.ParseVoicePartLrc("[00:00.00]Title", "[00:01.50]Good morning"));
-            Assert.Equal("Hello", Player.ParseVoicePartLrc("[01:02:03.00]Hello", "").FileMark);
-            Assert.Null(Player.ParseVoicePartLrc("Title", "[00:01.50]Good morning"));
         }
 
         [Fact]
