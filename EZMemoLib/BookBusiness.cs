@@ -215,29 +215,26 @@ namespace EZMemoLib
         public int ImportFromLrc(long bookID, string sourceFolder)
         {
             int result = 0;
-            string srcFolder = sourceFolder;
 
-            string destFolder = Context.FileFolderBook(bookID);
+            var directory = new DirectoryInfo(sourceFolder);
+            var lrcFiles = directory.GetFiles("*.lrc");
+            result = lrcFiles.Length;
 
-            var directory = new DirectoryInfo(srcFolder);
-            var myFile = directory.GetFiles("*.lrc");
-            result = myFile.Length;
-
-            foreach (FileInfo info in myFile)
+            foreach (FileInfo info in lrcFiles)
             {
                 try
                 {
                     // The leading token becomes the lesson number; for "12 Greetings.lrc"
                     // catNumber is "12" and catName is "12 Greetings".
-                    var files = info.Name.Split(new char[]{' ', '.', '－'});
+                    var nameParts = info.Name.Split(new char[]{' ', '.', '－'});
                     string catNumber = "";
                     string catName = "";
                     string catText;
                     long categoryID = 0;
                     long lessonID = 0;
-                    if (files != null && files.Length>0)
+                    if (nameParts != null && nameParts.Length>0)
                     {
-                        catNumber = files[0];
+                        catNumber = nameParts[0];
                         catName = info.Name.Substring(0, info.Name.Length-info.Extension.Length);
 
                         catText = File.ReadAllText(info.FullName);
@@ -260,7 +257,7 @@ namespace EZMemoLib
                                 ItemDone = 0,
                                 ItemDrill = 0,
                                 ItemPlan = 10,
-                                CategoryIndex = Array.IndexOf(myFile, info) + 1,
+                                CategoryIndex = Array.IndexOf(lrcFiles, info) + 1,
                                 FrequentlyIndex = 0
                             };
 
@@ -324,7 +321,7 @@ namespace EZMemoLib
                     }
                     #endregion
                 }
-                catch (Exception err)
+                catch
                 {
                     result--;
                 }
@@ -341,22 +338,20 @@ namespace EZMemoLib
         public int ImportMp3Files(long bookID, string sourceFolder)
         {
             int result = 0;
-            string srcFolder = sourceFolder;
-
             string destFolder = Context.FileFolderBook(bookID);
 
-            var directory = new DirectoryInfo(srcFolder);
-            var myFile = directory.GetFiles("*.mp3");
+            var directory = new DirectoryInfo(sourceFolder);
+            var mp3Files = directory.GetFiles("*.mp3");
 
-            foreach (FileInfo info in myFile)
+            foreach (FileInfo info in mp3Files)
             {
                 try
                 {
                     string fileName = info.Name;
-                    var files = info.Name.Split(new char[] { ' ', '.', '－' });
-                    if (files != null && files.Length > 0)
+                    var nameParts = info.Name.Split(new char[] { ' ', '.', '－' });
+                    if (nameParts != null && nameParts.Length > 0)
                     {
-                        fileName = files[0];
+                        fileName = nameParts[0];
                     }
                     // Files with the same leading token map to the same destination name.
                     string dstFile = String.Format("{0}\\{1}.mp3", destFolder, fileName);

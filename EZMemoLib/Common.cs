@@ -1,6 +1,3 @@
-using System.Data.Sql;
-using System.Data.SqlClient;
-
 namespace EZMemoLib
 {
     public enum CategoryLevel

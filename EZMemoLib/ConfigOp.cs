@@ -92,9 +92,8 @@ namespace EZMemoLib
 
             connectionString = GetEFConnectionString();
 
-            EntityConnection conn1 = new EntityConnection(connectionString);
             // Closed after the test but not disposed: it is returned to the caller.
-            EntityConnection conn = conn1;
+            EntityConnection conn = new EntityConnection(connectionString);
             // Must explicity call GetMetadataWorkspace to load the metadata
             // into the connection.
             MetadataWorkspace workspace = conn.GetMetadataWorkspace();
@@ -102,11 +101,7 @@ namespace EZMemoLib
             Console.WriteLine("Just testing the connection.");
             conn.Close();
 
-            DBContext dbCtx = new DBContext(connectionString);
-            System.Data.Common.DbConnection dbconn = (dbCtx.Database.Connection);
-
-
-            return conn1;
+            return conn;
         }
         /// <summary>
         /// 保存配置项，存在就更新，不存在就增加

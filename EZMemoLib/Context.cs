@@ -167,17 +167,9 @@ namespace EZMemoLib
             EntityConnection entityConn = new EntityConnection("name=EZMemoEntities");
             EntityConnection efConn = ConfigOp.GetEFConnection();
             EZMemoEntities db = new EZMemoEntities(entityConn);
-            string ds = db.DefaultContainerName;
             try
             {
                 db.Connection.Open();
-                System.Data.Common.DbConnection conn = db.Connection;
-                var param1 = db.Connection.ConnectionString;
-                var param2 = db.Connection.ServerVersion;
-                var param3= db.Connection.Database;
-                var param4 = db.Connection.DataSource;
-                var param5 = db.Connection.State;
-
                 List<MemoConfig> testConfigList = db.MemoConfig.ToList();
                 db.Connection.Close();
                 result = true;

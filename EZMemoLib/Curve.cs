@@ -1,7 +1,3 @@
-using System.Data.Entity.Core.Metadata.Edm;
-using System.Data.Entity.Core.Objects;
-using System.Data.Entity.Core.Objects.DataClasses;
-
 namespace EZMemoLib
 {
     public class Curve
@@ -20,14 +16,13 @@ namespace EZMemoLib
         public static long GetNextMinutes(long index)
         {
             long num = 0;
-            if (index < (long)Curve.CurveMinutes.Length)
+            if (index < Curve.CurveMinutes.Length)
             {
-                num = (long)Curve.CurveMinutes[index];
+                num = Curve.CurveMinutes[index];
             }
             else
             {
-                int index1 = 30;
-                num = (long)index1 * 24L * 60L;
+                num = 30L * 24L * 60L;
             }
             return num;
         }

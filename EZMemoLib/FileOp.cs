@@ -5,11 +5,11 @@ namespace EZMemoLib
 {
     public class FileOp
     {
-        public static int  CopyFile(string sourcePath, string destPath,bool overwirte)
+        public static int  CopyFile(string sourcePath, string destPath,bool overwrite)
         {
             DirectoryInfo dir = Directory.GetParent(destPath);
             if (!dir.Exists) dir.Create();
-            File.Copy(sourcePath,destPath,overwirte);
+            File.Copy(sourcePath,destPath,overwrite);
             return 0;
         }
 

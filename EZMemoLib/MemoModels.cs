@@ -9,7 +9,7 @@ namespace EZMemoLib
     {
         public DbSet<MCategory> MemoCategories { get; set; }
         public DBContext() : base() { }
-        public DBContext(string nameOrCOnnectionString) : base(nameOrCOnnectionString) { }
+        public DBContext(string nameOrConnectionString) : base(nameOrConnectionString) { }
     }
 
     [Table("MemoCategory")]

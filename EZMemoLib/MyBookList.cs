@@ -95,7 +95,7 @@ namespace EZMemoLib
                 book.Status = status;
             }
 
-            int cn = context.SaveChanges();
+            context.SaveChanges();
         }
     }
 

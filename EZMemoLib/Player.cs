@@ -304,7 +304,7 @@ namespace EZMemoLib
             if (!isUpdate) {
                 this.database.AddToMemoHistory(history);
             }
-            int count = database.SaveChanges();
+            database.SaveChanges();
         }
 
         public void DrillSave(MemoToday drill)
@@ -428,7 +428,7 @@ namespace EZMemoLib
                 temp.ItemType = item.ItemType;
                 temp.ItemVideo = item.ItemVideo;
             }
-            int ret = this.database.SaveChanges();
+            this.database.SaveChanges();
         }
     
 
@@ -682,10 +682,10 @@ namespace EZMemoLib
             }
             this._NewToday = cNew;
             int cDrillTemp = 0;
-            List<MemoToday> id = this.GetDrillListFromDB();
-            if (id != null)
+            List<MemoToday> drillList = this.GetDrillListFromDB();
+            if (drillList != null)
             {
-                foreach (var item in id)
+                foreach (var item in drillList)
                 {
                     this._DrillList.Add(new MemoToday()
                     {

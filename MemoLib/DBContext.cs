@@ -9,8 +9,8 @@ namespace MemoLib
     {
         public DBContext() { }
 
-        public DBContext(string nameOrCOnnectionString)
-            : base(nameOrCOnnectionString)
+        public DBContext(string nameOrConnectionString)
+            : base(nameOrConnectionString)
         {
         }
 
