@@ -10,7 +10,6 @@ namespace Remember.WPF
     {
         protected override void OnStartup(StartupEventArgs e)
         {
-            string s = MemoLib.MemoBookConfig.GetEFConnectionString();
             Boolean res = Context.IsDBConnected();
             if (!res)
             {

@@ -34,7 +34,7 @@ namespace Remember.WPF.Pages
                     childWindow.Close();
                     con.Build();
                 };
-                OpenLoingAddWindow(add);
+                OpenLoginAddWindow(add);
             }
         }
 
@@ -48,7 +48,7 @@ namespace Remember.WPF.Pages
             }
         }
 
-        private void OpenLoingAddWindow(LoginAdd loginAdd)
+        private void OpenLoginAddWindow(LoginAdd loginAdd)
         {
             childWindow.Content = loginAdd;
             childWindow.WindowStartupLocation = Microsoft.Windows.Controls.WindowStartupLocation.CenterScreen;

@@ -55,7 +55,7 @@ namespace Remember.WPF.Pages
             btnCheckAnswer.Margin = margin;
 
 
-            WaittingAnswer(false);
+            WaitingAnswer(false);
 
             OptionStart(false);
 
@@ -194,7 +194,7 @@ namespace Remember.WPF.Pages
         /// Uses Hidden, not Collapsed, so the button keeps its layout slot; IsCheckAnswer mirrors
         /// its visibility.
         /// </summary>
-        private void WaittingAnswer(bool start)
+        private void WaitingAnswer(bool start)
         {
             if (start)
             {
@@ -273,7 +273,7 @@ namespace Remember.WPF.Pages
         private void ShowFirst()
         {
             _ItemCard.PlayItem(_Item);
-            WaittingAnswer(true);
+            WaitingAnswer(true);
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace Remember.WPF.Pages
         /// </summary>
         private void ShowLater()
         {
-            WaittingAnswer(false);
+            WaitingAnswer(false);
             _ItemCard.PlayLate();
             OptionStart(true);
         }
@@ -297,7 +297,7 @@ namespace Remember.WPF.Pages
             _Item = null;
             OptionStart(false);
             _ItemCard.End();
-            WaittingAnswer(false);
+            WaitingAnswer(false);
             btnEnd.Visibility = Visibility.Visible;
         }
 

@@ -121,8 +121,8 @@ namespace Remember.WPF.Views
             string folder=uiImportSource.Text ;
             if (!string .IsNullOrEmpty(folder ))
             {
-                int count=bookBus.ImportMp3Files(curBookID, folder);
-                int icount = bookBus.ImportFromLrc(curBookID, folder);
+                bookBus.ImportMp3Files(curBookID, folder);
+                bookBus.ImportFromLrc(curBookID, folder);
             }
             else
             {
@@ -134,8 +134,7 @@ namespace Remember.WPF.Views
         private void btnImportSourceBrowser_Click(object sender, RoutedEventArgs e)
         {
             System.Windows.Forms.FolderBrowserDialog dlg = new System.Windows.Forms.FolderBrowserDialog();
-            System.Windows.Forms.DialogResult rst= dlg.ShowDialog();
-            string folder = dlg.SelectedPath;
+            dlg.ShowDialog();
             uiImportSource.Text = dlg.SelectedPath ;
         }
 

@@ -77,7 +77,7 @@ namespace Remember.WPF.Views
 
                     if (borderBrush != null)
                     {
-                        uiBorder.BorderBrush = borderBrush as SolidColorBrush;
+                        uiBorder.BorderBrush = borderBrush;
                     }
         }
 

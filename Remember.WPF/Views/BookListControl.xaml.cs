@@ -51,7 +51,7 @@ namespace Remember.WPF.Views
             listFlow.SelectedValuePath = "FlowMark";
             listFlow.ItemsSource = Player.GetPlayFlows();
             ///加载记忆流程
-            string flow = ConfigOp.LoadConfig("GlobalFlow");
+            string flow = ConfigOp.LoadConfig(ConfigOp.CONFIGNAME_GlobalFlow);
             if (!string.IsNullOrEmpty(flow))
             {
                 listFlow.SelectedValue = flow;
@@ -107,7 +107,7 @@ namespace Remember.WPF.Views
                         continue;
                     }
                 }
-                bo.ItemTotal =(long)bookBus.StatBookItemTotal(bo.CategoryID);
+                bo.ItemTotal = bookBus.StatBookItemTotal(bo.CategoryID);
                 
                 BookItemControl bookItem = new BookItemControl();
                 bookItem.OnClickTitle += new EventHandler(bookItem_OnClickTitle);
@@ -245,7 +245,7 @@ namespace Remember.WPF.Views
             if (Context.ForceFlow != flow)
             {
                 Context.ForceFlow = flow;
-                ConfigOp.SaveConfig("GlobalFlow", Context.ForceFlow);
+                ConfigOp.SaveConfig(ConfigOp.CONFIGNAME_GlobalFlow, Context.ForceFlow);
             }
         }
 

@@ -95,8 +95,6 @@ namespace Remember.WPF.Views
             animFadeOut.To = 0;
             animFadeOut.Duration = new Duration(TimeSpan.FromMilliseconds(500));
 
-            Duration flashTime = new Duration(TimeSpan.FromSeconds(.6));
-
             animFlash = new DoubleAnimation()
             {
                 From = 1,

@@ -11,7 +11,7 @@ namespace Remember.WPF.Views {
     /// <summary>
     /// ItemEdit
     /// </summary>
-    public partial class ItemEdit : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector {
+    public partial class ItemEdit : UserControl {
         
         public event EventHandler OnClose;
 
@@ -66,8 +66,8 @@ namespace Remember.WPF.Views {
 
             if(this._Item != null) {
                 if(this._Item.Book.HasValue) {
-                    string BookCreater = Context.Login != null ? Context.Login.LoginID : string.Empty;
-                    player = Player.Instance(BookCreater, this._Item.Book.Value);
+                    string loginID = Context.Login != null ? Context.Login.LoginID : string.Empty;
+                    player = Player.Instance(loginID, this._Item.Book.Value);
                 }
                 if(this._Item.Book.HasValue && this._Item.Book.Value > 0) {
                     this.listBooks.ItemsSource = BookBusiness.Instance().GetLessonList(this._Item.Book.Value);

@@ -64,7 +64,7 @@ namespace Remember.WPF.Views
         {
             uiLoginStart.TextDecorations = null;
             if (borderBrush != null)
-                borderLogin.BorderBrush = borderBrush as SolidColorBrush;
+                borderLogin.BorderBrush = borderBrush;
         }
     }
 }
